@@ -1,0 +1,9 @@
+namespace ZendaVio.SRMP.EnrolStudents
+{
+    public class Class1
+    {
+        public Class1()
+        { }
+
+    }
+}
