@@ -519,7 +519,7 @@ namespace SqlServerStandIn
                         case Kind.Binary:
                             foreach (object[] row in rows)
                             {
-                                plp[i] |= Bytes(kinds[i], row[i]).Length > 8000;
+                                plp[i] |= !(row[i] is DBNull) && Bytes(kinds[i], row[i]).Length > 8000;
                             }
                             w.Byte(kinds[i] == Kind.Text ? 0xE7 : 0xA5);
                             w.UShort(plp[i] ? 0xFFFF : 8000);
