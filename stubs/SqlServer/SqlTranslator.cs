@@ -205,8 +205,10 @@ namespace SqlServerStandIn
             {
                 return v;
             }
-            DateTime? date = v is string ? ParseDate((string)v) : null;
-            string s = style == 23 && date != null ? date.Value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : Text(v);
+            //the style formats a datetime (stored as DateText); a varchar keeps its text
+            DateTime date = DateTime.MinValue;
+            bool stored = v is string && DateTime.TryParseExact((string)v, "yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
+            string s = style == 23 && stored ? date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : Text(v);
             int open = type.IndexOf('(');
             int size;
             return open > 0 && int.TryParse(type.Substring(open + 1).TrimEnd(')'), out size) ? Left(s, size) : s;
