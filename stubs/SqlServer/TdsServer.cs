@@ -117,6 +117,8 @@ namespace SqlServerStandIn
             {
                 this.server = server;
                 this.client = client;
+                //a packet goes as header and body in two writes: no Nagle delay between them
+                client.NoDelay = true;
                 stream = client.GetStream();
             }
 
@@ -519,7 +521,7 @@ namespace SqlServerStandIn
                         case Kind.Binary:
                             foreach (object[] row in rows)
                             {
-                                plp[i] |= Bytes(kinds[i], row[i]).Length > 8000;
+                                plp[i] |= !(row[i] is DBNull) && Bytes(kinds[i], row[i]).Length > 8000;
                             }
                             w.Byte(kinds[i] == Kind.Text ? 0xE7 : 0xA5);
                             w.UShort(plp[i] ? 0xFFFF : 8000);
