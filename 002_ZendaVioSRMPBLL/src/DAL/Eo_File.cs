@@ -42,8 +42,8 @@ namespace ZendaVio.SRMP_BLL.DAL
 			strSql.Append("@Eo_FileId,@Eo_TeachingPlan,@Eo_ClassFile,@Eo_OpenDivision,@Eo_TeaPlanType,@Eo_ClassType)");
 			SqlParameter[] parameters = {
 					new SqlParameter("@Eo_FileId", SqlDbType.VarChar,50),
-					new SqlParameter("@Eo_TeachingPlan", SqlDbType.Image,16),
-					new SqlParameter("@Eo_ClassFile", SqlDbType.Image,16),
+					new SqlParameter("@Eo_TeachingPlan", SqlDbType.Image),
+					new SqlParameter("@Eo_ClassFile", SqlDbType.Image),
 					new SqlParameter("@Eo_OpenDivision", SqlDbType.VarChar,50),
 					new SqlParameter("@Eo_TeaPlanType", SqlDbType.VarChar,50),
 					new SqlParameter("@Eo_ClassType", SqlDbType.VarChar,50)};
@@ -71,8 +71,8 @@ namespace ZendaVio.SRMP_BLL.DAL
 			strSql.Append(" where Eo_FileId=@Eo_FileId ");
 			SqlParameter[] parameters = {
 					new SqlParameter("@Eo_FileId", SqlDbType.VarChar,50),
-					new SqlParameter("@Eo_TeachingPlan", SqlDbType.Image,16),
-					new SqlParameter("@Eo_ClassFile", SqlDbType.Image,16),
+					new SqlParameter("@Eo_TeachingPlan", SqlDbType.Image),
+					new SqlParameter("@Eo_ClassFile", SqlDbType.Image),
 					new SqlParameter("@Eo_OpenDivision", SqlDbType.VarChar,50),
 					new SqlParameter("@Eo_TeaPlanType", SqlDbType.VarChar,50),
 					new SqlParameter("@Eo_ClassType", SqlDbType.VarChar,50)};
