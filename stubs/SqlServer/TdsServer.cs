@@ -117,6 +117,8 @@ namespace SqlServerStandIn
             {
                 this.server = server;
                 this.client = client;
+                //a packet goes as header and body in two writes: no Nagle delay between them
+                client.NoDelay = true;
                 stream = client.GetStream();
             }
 
