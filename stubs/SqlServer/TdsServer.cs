@@ -54,6 +54,7 @@ namespace SqlServerStandIn
                     {
                         Execute(db, statement);
                     }
+                    AddFloatTriggers(db);
                 }
             }
             listener = new TcpListener(IPAddress.Loopback, port);
@@ -81,6 +82,34 @@ namespace SqlServerStandIn
             {
                 cmd.CommandText = sql;
                 cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>a float column takes text as SQL Server converts it: '' gives 0, text that is no number fails the statement</summary>
+        static void AddFloatTriggers(SqliteConnection db)
+        {
+            List<string[]> columns = new List<string[]>();
+            using (SqliteCommand cmd = db.CreateCommand())
+            {
+                cmd.CommandText = "select m.name, p.name from sqlite_master m join pragma_table_info(m.name) p where m.type = 'table' and lower(p.type) = 'float'";
+                using (SqliteDataReader reader = cmd.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        columns.Add(new[] { reader.GetString(0), reader.GetString(1) });
+                    }
+                }
+            }
+            foreach (string[] c in columns)
+            {
+                //SQLite keeps text that its REAL affinity could not turn into a number
+                foreach (string action in new[] { "insert", "update" })
+                {
+                    Execute(db, "create trigger " + c[0] + "_" + c[1] + "_" + action + " after " + action + (action == "update" ? " of " + c[1] : "") + " on " + c[0]
+                        + " when typeof(new." + c[1] + ") = 'text' begin"
+                        + " select raise(abort, 'Error converting data type nvarchar to float.') where trim(new." + c[1] + ") <> '';"
+                        + " update " + c[0] + " set " + c[1] + " = 0 where rowid = new.rowid; end");
+                }
             }
         }
 
