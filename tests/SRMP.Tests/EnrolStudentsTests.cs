@@ -8,7 +8,7 @@ using Model = ZendaVio.SRMP.EnrolStudents.Model;
 namespace SRMP.Tests
 {
     [Collection("Database")]
-    public class EnrolStudentsTests
+    public class EnrolStudentsTests : DatabaseTest
     {
         readonly BLL.Es_Area areas = new BLL.Es_Area();
         readonly BLL.Es_Year years = new BLL.Es_Year();

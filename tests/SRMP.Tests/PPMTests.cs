@@ -9,17 +9,10 @@ using Os = ZendaVio.SRMP_BLL;
 namespace SRMP.Tests
 {
     [Collection("Database")]
-    public class PPMTests
+    public class PPMTests : DatabaseTest
     {
         readonly BLL.PPM_repairclass classes = new BLL.PPM_repairclass();
         readonly BLL.PPM_repairdetail details = new BLL.PPM_repairdetail();
-
-        public PPMTests()
-        {
-            //the DALs' CreateId leave their readers open: let the pool take those connections back
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
-        }
 
         /// <summary>the BLL has no CreateId: a short unique id, as the caller makes one</summary>
         static string NewId()

@@ -8,7 +8,7 @@ using Model = ZendaVio.SRMP_BLL.Model;
 namespace SRMP.Tests
 {
     [Collection("Database")]
-    public class PeTests
+    public class PeTests : DatabaseTest
     {
         readonly BLL.Pe_CardType cardTypes = new BLL.Pe_CardType();
         readonly BLL.Pe_PrizeType prizeTypes = new BLL.Pe_PrizeType();
@@ -20,13 +20,6 @@ namespace SRMP.Tests
         readonly BLL.Os_OrganizationalStructure orgs = new BLL.Os_OrganizationalStructure();
         readonly BLL.Os_Structure structures = new BLL.Os_Structure();
         readonly BLL.Os_StructureTeacher members = new BLL.Os_StructureTeacher();
-
-        public PeTests()
-        {
-            //the DALs' CreateId leave their readers open: let the pool take those connections back
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
-        }
 
         /// <summary>a user; returns the login the prize tables keep as teacher id</summary>
         string AddUser(string name)
