@@ -13,6 +13,9 @@ namespace SqlServerStandIn
 {
     public static class SqlTranslator
     {
+        /// <summary>how a datetime is stored: sorts and compares as text</summary>
+        const string DateFormat = "yyyy-MM-dd HH:mm:ss.fff";
+
         /// <summary>the statements of a batch, each in SQLite's dialect</summary>
         public static List<string> Translate(string sql, IEnumerable<string> parameterNames)
         {
@@ -207,7 +210,7 @@ namespace SqlServerStandIn
             }
             //the style formats a datetime (stored as DateText); a varchar keeps its text
             DateTime date = DateTime.MinValue;
-            bool stored = v is string && DateTime.TryParseExact((string)v, "yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
+            bool stored = v is string && DateTime.TryParseExact((string)v, DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
             string s = style == 23 && stored ? date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : Text(v);
             int open = type.IndexOf('(');
             int size;
@@ -230,10 +233,9 @@ namespace SqlServerStandIn
             return System.Convert.ToString(v, CultureInfo.InvariantCulture);
         }
 
-        /// <summary>how a datetime is stored: sorts and compares as text</summary>
         public static string DateText(DateTime time)
         {
-            return time.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
+            return time.ToString(DateFormat, CultureInfo.InvariantCulture);
         }
 
         public static DateTime? ParseDate(string s)
