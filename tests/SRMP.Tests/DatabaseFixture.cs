@@ -31,16 +31,6 @@ namespace SRMP.Tests
         }
     }
 
-    /// <summary>each test starts with the connections that the DALs' CreateId leave open (their readers are never closed) back in the pool</summary>
-    public abstract class DatabaseTest
-    {
-        protected DatabaseTest()
-        {
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
-        }
-    }
-
     [CollectionDefinition("Database")]
     public class DatabaseCollection : ICollectionFixture<DatabaseFixture>
     {

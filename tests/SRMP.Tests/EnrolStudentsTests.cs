@@ -8,7 +8,7 @@ using Model = ZendaVio.SRMP.EnrolStudents.Model;
 namespace SRMP.Tests
 {
     [Collection("Database")]
-    public class EnrolStudentsTests : DatabaseTest
+    public class EnrolStudentsTests
     {
         readonly BLL.Es_Area areas = new BLL.Es_Area();
         readonly BLL.Es_Year years = new BLL.Es_Year();
@@ -140,6 +140,17 @@ namespace SRMP.Tests
             Assert.Equal(new object[] { "东区", 2, 85, "66.6%" }, rows[0].ItemArray);
             Assert.Equal(new object[] { "西区", 1, 70, "33.3%" }, rows[1].ItemArray);
             Assert.Equal(3.0, areas.Arealing("St_StudentYear='" + year + "'").Tables[0].Rows[0][0]);
+        }
+
+        // the id generators give their connection back: no Add between, so every call gives the same next id
+        [Fact]
+        public void CreateIdReleasesConnection()
+        {
+            string first = areas.CreateId();
+            for (int i = 0; i < 150; i++)
+            {
+                Assert.Equal(first, areas.CreateId());
+            }
         }
 
         // job 2

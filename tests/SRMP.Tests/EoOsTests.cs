@@ -9,7 +9,7 @@ using Model = ZendaVio.SRMP_BLL.Model;
 namespace SRMP.Tests
 {
     [Collection("Database")]
-    public class EoOsTests : DatabaseTest
+    public class EoOsTests
     {
         readonly BLL.Eo_Term terms = new BLL.Eo_Term();
         readonly BLL.Os_User users = new BLL.Os_User();

@@ -9,7 +9,7 @@ using Os = ZendaVio.SRMP_BLL;
 namespace SRMP.Tests
 {
     [Collection("Database")]
-    public class PPMTests : DatabaseTest
+    public class PPMTests
     {
         readonly BLL.PPM_repairclass classes = new BLL.PPM_repairclass();
         readonly BLL.PPM_repairdetail details = new BLL.PPM_repairdetail();

@@ -8,7 +8,7 @@ using Model = ZendaVio.SRMP_BLL.Model;
 namespace SRMP.Tests
 {
     [Collection("Database")]
-    public class PeTests : DatabaseTest
+    public class PeTests
     {
         readonly BLL.Pe_CardType cardTypes = new BLL.Pe_CardType();
         readonly BLL.Pe_PrizeType prizeTypes = new BLL.Pe_PrizeType();

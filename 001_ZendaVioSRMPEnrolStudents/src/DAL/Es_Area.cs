@@ -151,7 +151,7 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
             try
             {
                 string sql = "SELECT MAX(St_AreaId) FROM Es_Area WHERE St_AreaId LIKE '" + today + "%'";
-                SqlDataReader sqlR = DbHelperSQL.ExecuteReader(sql.ToString());
+                using SqlDataReader sqlR = DbHelperSQL.ExecuteReader(sql.ToString());
                 string no = "0000"; //四位的流水号
                 if (sqlR.Read())
                 {

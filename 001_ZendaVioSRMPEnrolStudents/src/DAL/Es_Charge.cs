@@ -176,7 +176,7 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
 			{
 				
 				string Sql0 = "SELECT MAX(St_ChargeId) FROM Es_Charge WHERE St_ChargeId LIKE '" + str2 + "%'";
-                SqlDataReader TextResultfirst = DbHelperSQL.ExecuteReader(Sql0);
+                using SqlDataReader TextResultfirst = DbHelperSQL.ExecuteReader(Sql0);
                 string aint="0000";
 				if (TextResultfirst.Read())
 				{

@@ -164,7 +164,7 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
 			{
 				string sql = "SELECT MAX(St_ClassId) FROM Es_Class WHERE St_ClassId LIKE '"+
 					day+"%'";
-				SqlDataReader reader = DbHelperSQL.ExecuteReader(sql.ToString());
+				using SqlDataReader reader = DbHelperSQL.ExecuteReader(sql.ToString());
 
 				string max = "0000";
 				if(reader.Read())

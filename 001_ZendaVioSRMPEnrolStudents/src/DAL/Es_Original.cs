@@ -170,7 +170,7 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
 			{
 				string sql = "SELECT MAX(St_OriginalId) FROM Es_Original WHERE St_OriginalId LIKE '"+
 					day+"%'";
-				SqlDataReader reader = DbHelperSQL.ExecuteReader(sql.ToString());
+				using SqlDataReader reader = DbHelperSQL.ExecuteReader(sql.ToString());
 
 				string max = "0000";
 				if(reader.Read())

@@ -158,7 +158,7 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
             try
             {
                 string sql = "SELECT MAX(St_SchoolId) FROM Es_Shool WHERE St_SchoolId LIKE '" + idNext + "%'";
-                SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
+                using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
 
                 string numberOld = "0000";
                 if (dr.Read())

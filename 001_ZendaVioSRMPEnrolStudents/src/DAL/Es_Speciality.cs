@@ -155,7 +155,7 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
             try
             {
                 string sql = "SELECT MAX(St_SpecialityId) FROM Es_Speciality WHERE St_SpecialityId LIKE '"+id+"%'";
-                SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
+                using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
                 string num="0000";
                 if (dr.Read())
                 {

@@ -155,7 +155,7 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
 			{
 				
 				string Sql0 = "SELECT MAX(St_SpecialityClassId) FROM Es_SpecialityClass WHERE St_SpecialityClassId LIKE '" + str2 + "%'";
-                SqlDataReader TextResultfirst = DbHelperSQL.ExecuteReader(Sql0);
+                using SqlDataReader TextResultfirst = DbHelperSQL.ExecuteReader(Sql0);
                 string aint="0000";
 				if (TextResultfirst.Read())
 				{

@@ -419,7 +419,7 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
             try
             {
                 string sql = "SELECT MAX(St_StudentId) FROM Es_Student WHERE St_StudentId LIKE '" + skuid + "%'";
-                SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
+                using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
                 string curIndex = "0000";
                 if (dr.Read())
                 {
@@ -576,7 +576,7 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
             try
             {
                 string sql = "SELECT MAX(St_Student_Temp1) FROM Es_Student WHERE St_Student_Temp1 LIKE '" + skuid + "%'";
-                SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
+                using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
                 string curIndex = "0000";
                 if (dr.Read())
                 {

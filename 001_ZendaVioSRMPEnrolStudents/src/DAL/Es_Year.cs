@@ -191,7 +191,7 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
             try
             {
                 string strSql = "SELECT MAX(St_YearId) FROM Es_Year WHERE St_YearId LIKE '" + strId + "%'";
-                SqlDataReader r = DbHelperSQL.ExecuteReader(strSql.ToString());
+                using SqlDataReader r = DbHelperSQL.ExecuteReader(strSql.ToString());
                 string str = "0000";
                 if (r.Read())
                 {

@@ -163,7 +163,7 @@ namespace ZendaVio.SRMP_BLL.DAL
             try
             {
                 string sSql = "SELECT MAX(Eo_FileId) FROM Eo_File WHERE Eo_FileId LIKE '" + id + "%'";
-                SqlDataReader dr = DbHelperSQL.ExecuteReader(sSql.ToString());
+                using SqlDataReader dr = DbHelperSQL.ExecuteReader(sSql.ToString());
                 string num = "0000";
                 if (dr.Read())
                 {

@@ -212,7 +212,7 @@ namespace ZendaVio.SRMP_BLL.DAL
 			try
 			{
 				string str2 = "SELECT MAX(Eo_OpenDivisionId) FROM Eo_OpenDivision WHERE Eo_OpenDivisionId LIKE '" + str + "%'";
-				SqlDataReader dr = DbHelperSQL.ExecuteReader(str2.ToString());
+				using SqlDataReader dr = DbHelperSQL.ExecuteReader(str2.ToString());
 				string newStr = "0000";
 				if (dr.Read())
 				{

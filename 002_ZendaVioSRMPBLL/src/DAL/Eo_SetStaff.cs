@@ -211,7 +211,7 @@ namespace ZendaVio.SRMP_BLL.DAL
 			try
 			{
 				string str2 = "SELECT MAX(Eo_SetStaffId) FROM Eo_SetStaff WHERE Eo_SetStaffId LIKE '" + str + "%'";
-				SqlDataReader dr = DbHelperSQL.ExecuteReader(str2.ToString());
+				using SqlDataReader dr = DbHelperSQL.ExecuteReader(str2.ToString());
 				string newStr = "0000";
 				if (dr.Read())
 				{

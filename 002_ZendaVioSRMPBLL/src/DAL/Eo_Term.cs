@@ -164,7 +164,7 @@ namespace ZendaVio.SRMP_BLL.DAL
 			try
 			{
 				string strSql="SELECT MAX(Eo_TermId) FROM Eo_Term WHERE Eo_TermId LIKE '"+id+"%'";
-				SqlDataReader rd=DbHelperSQL.ExecuteReader(strSql.ToString());
+				using SqlDataReader rd=DbHelperSQL.ExecuteReader(strSql.ToString());
 				string sno="0000";
 				if (rd.Read())
 				{

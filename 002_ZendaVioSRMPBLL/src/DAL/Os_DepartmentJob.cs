@@ -158,7 +158,7 @@ namespace ZendaVio.SRMP_BLL.DAL
 			try
 			{
 				string strSql="SELECT MAX(JobId) FROM Os_DepartmentJob WHERE JobId LIKE '"+id+"%'";
-				SqlDataReader rd=DbHelperSQL.ExecuteReader(strSql.ToString());
+				using SqlDataReader rd=DbHelperSQL.ExecuteReader(strSql.ToString());
 				string sno="0000";
 				if (rd.Read())
 				{

@@ -145,7 +145,7 @@ namespace ZendaVio.SRMP_BLL.DAL
 			try
 			{
 				string strSql="SELECT MAX(ConstrastId) FROM Os_FunctionCollate WHERE ConstrastId LIKE '"+id+"%'";
-				SqlDataReader rd=DbHelperSQL.ExecuteReader(strSql.ToString());
+				using SqlDataReader rd=DbHelperSQL.ExecuteReader(strSql.ToString());
 				string sno="0000";
 				if (rd.Read())
 				{

@@ -145,7 +145,7 @@ namespace ZendaVio.SRMP_BLL.DAL
             try
             {
                 string sql = "SELECT MAX(OrganizationalStructureNo) FROM Os_OrganizationalStructure WHERE OrganizationalStructureNo LIKE '" + OrganizationalStructureNo + "%'";
-                SqlDataReader reader = DbHelperSQL.ExecuteReader(sql.ToString());
+                using SqlDataReader reader = DbHelperSQL.ExecuteReader(sql.ToString());
                 string num = "0000";
                 if (reader.Read())
                 {

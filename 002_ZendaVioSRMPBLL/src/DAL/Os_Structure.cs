@@ -228,7 +228,7 @@ namespace ZendaVio.SRMP_BLL.DAL
             {
                 string sSql = "SELECT MAX(StructureNo) FROM Os_Structure WHERE StructureNo LIKE '" + id + "%'";
               
-                SqlDataReader dr = DbHelperSQL.ExecuteReader(sSql.ToString());
+                using SqlDataReader dr = DbHelperSQL.ExecuteReader(sSql.ToString());
                 string num = "0000";
                 if (dr.Read())
                 {

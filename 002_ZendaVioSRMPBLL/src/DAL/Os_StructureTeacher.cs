@@ -245,7 +245,7 @@ namespace ZendaVio.SRMP_BLL.DAL
             try
             {
                 string sql = "SELECT MAX(StructureTeacherId) FROM Os_StructureTeacher WHERE StructureTeacherId LIKE '" + StructureTeacherId + "%'";
-                SqlDataReader reader = DbHelperSQL.ExecuteReader(sql.ToString());
+                using SqlDataReader reader = DbHelperSQL.ExecuteReader(sql.ToString());
                 string num = "0000";
                 if (reader.Read())
                 {

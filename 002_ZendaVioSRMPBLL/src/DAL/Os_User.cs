@@ -354,7 +354,7 @@ namespace ZendaVio.SRMP_BLL.DAL
           try
           {
               string sqlIdMaxPre = "SELECT MAX(Eo_UserId) FROM Os_User WHERE Eo_UserId LIKE '" + Pre + "%'";
-              SqlDataReader dr = DbHelperSQL.ExecuteReader(sqlIdMaxPre.ToString());
+              using SqlDataReader dr = DbHelperSQL.ExecuteReader(sqlIdMaxPre.ToString());
               string MaxId = "0000";
               if (dr.Read())
               {

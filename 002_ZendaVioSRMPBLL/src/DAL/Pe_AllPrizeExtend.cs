@@ -303,7 +303,7 @@ namespace ZendaVio.SRMP_BLL.DAL
             try
             {
                 string sql = "SELECT MAX(PrizeExtendId) FROM Pe_AllPrizeExtend WHERE PrizeExtendId LIKE '" + userTodayNo + "%'";
-                SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
+                using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
 
                 string temp = "0000";
                 if (dr.Read())

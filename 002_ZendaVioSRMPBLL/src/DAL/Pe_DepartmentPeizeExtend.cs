@@ -228,7 +228,7 @@ namespace ZendaVio.SRMP_BLL.DAL
 			try
 			{
 				string strsql = "SELECT MAX(DepartmentExtendId) FROM Pe_DepartmentPeizeExtend WHERE DepartmentExtendId LIKE '" + strTime + "%'";
-				SqlDataReader sqldata = Maticsoft.DBUtility.DbHelperSQL.ExecuteReader(strsql.ToString());
+				using SqlDataReader sqldata = Maticsoft.DBUtility.DbHelperSQL.ExecuteReader(strsql.ToString());
 				string strId = "0000";
 				if (sqldata.Read())
 				{

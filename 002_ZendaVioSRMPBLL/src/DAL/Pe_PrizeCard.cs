@@ -292,7 +292,7 @@ namespace ZendaVio.SRMP_BLL.DAL
             {
 
                 string sql = "SELECT MAX(Id) FROM Pe_PrizeCard WHERE Id LIKE '" + yx + "%'";
-                SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
+                using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
                 string maxId = "0000";
                 if (dr.Read())
                     maxId = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);

@@ -141,7 +141,7 @@ namespace ZendaVio.SRMP_BLL.DAL
             try
             {
                 string sql = "SELECT MAX(PrizeNo) FROM Pe_PrizeType WHERE PrizeNo LIKE '" + sNextCode + "%'";
-                SqlDataReader rdr = DbHelperSQL.ExecuteReader(sql.ToString());
+                using SqlDataReader rdr = DbHelperSQL.ExecuteReader(sql.ToString());
                 string sMaxCode = "0000";
                 if (rdr.Read())
                 {

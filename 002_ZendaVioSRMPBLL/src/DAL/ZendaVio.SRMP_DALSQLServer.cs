@@ -138,7 +138,7 @@ namespace ZendaVio.SRMP_BLL.DAL
 			try
 			{
 				string strSqlID = "SELECT MAX(TypeNo) FROM Pe_CardType WHERE TypeNo LIKE '" + strID + "%'";
-				SqlDataReader dr = DbHelperSQL.ExecuteReader(strSqlID.ToString());
+				using SqlDataReader dr = DbHelperSQL.ExecuteReader(strSqlID.ToString());
 				
                 string maxid = "0000";
                 if(dr.Read())

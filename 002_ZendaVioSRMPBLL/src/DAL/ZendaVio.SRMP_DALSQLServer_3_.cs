@@ -282,7 +282,7 @@ namespace ZendaVio.SRMP_BLL.DAL
             try
             {
                 string strSqlID = "SELECT MAX(PrizeId) FROM Pe_PopPrize WHERE PrizeId LIKE '" + strID + "%'";
-                SqlDataReader dr = DbHelperSQL.ExecuteReader(strSqlID.ToString());
+                using SqlDataReader dr = DbHelperSQL.ExecuteReader(strSqlID.ToString());
                 
                 string maxid = "0000";
                 if(dr.Read())

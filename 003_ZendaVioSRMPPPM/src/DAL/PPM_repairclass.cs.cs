@@ -155,7 +155,7 @@ namespace ZendaVio.SRMP_PPM.DAL
             try
             {
                 string strsql = "SELECT MAX(tb_repairclassId) FROM PPM_repairclass WHERE tb_repairclassId LIKE '" + id + "%'";
-                SqlDataReader objReader = DbHelperSQL.ExecuteReader(strsql.ToString());
+                using SqlDataReader objReader = DbHelperSQL.ExecuteReader(strsql.ToString());
                 string pk = "0000";
                 if (objReader.Read())
                 {

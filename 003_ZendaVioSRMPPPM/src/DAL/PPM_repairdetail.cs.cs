@@ -254,7 +254,7 @@ namespace ZendaVio.SRMP_PPM.DAL
                     try
                     {
                         string strsql = "SELECT MAX(tb_repairdetailId) FROM PPM_repairdetail WHERE tb_repairdetailId LIKE '" + id + "%'";
-                        SqlDataReader objReader = DbHelperSQL.ExecuteReader(strsql.ToString());
+                        using SqlDataReader objReader = DbHelperSQL.ExecuteReader(strsql.ToString());
                         string pk = "0000";
                         if (objReader.Read())
                         {
