@@ -140,6 +140,11 @@ namespace SRMP.Tests
             Assert.Equal(new object[] { "东区", 2, 85, "66.6%" }, rows[0].ItemArray);
             Assert.Equal(new object[] { "西区", 1, 70, "33.3%" }, rows[1].ItemArray);
             Assert.Equal(3.0, areas.Arealing("St_StudentYear='" + year + "'").Tables[0].Rows[0][0]);
+
+            // a blank filter: every enrolled student
+            rows = areas.BaAreaList("", "St_AreaYear='" + year + "'").Tables[0].Select("", "St_AreaName");
+            Assert.Equal(new object[] { "东区", 2, 85, "西区", 1, 70 }, new[] { rows[0][0], rows[0][1], rows[0][2], rows[1][0], rows[1][1], rows[1][2] });
+            Assert.Equal((double)students.GetModelList("St_State='是'").Count, areas.Arealing("").Tables[0].Rows[0][0]);
         }
 
         // the id generators give their connection back: no Add between, so every call gives the same next id
@@ -294,12 +299,21 @@ namespace SRMP.Tests
             AddStudent(first, year, "是", "91");
             AddStudent(second, year, "是", "70");
             AddStudent(second, year, "否", "99");
-            DataSet ds = schools.GetshoolList("St_StudentYear='" + year + "'", "St_SchoolYear='" + year + "'");
-            Assert.Equal(3, ds.Tables[0].Rows.Count);
-            Assert.Equal(new object[] { "一中", 85, 2, "66.6%" }, Row(ds, "St_SchoolName", "一中").ItemArray);
-            Assert.Equal(new object[] { "二中", 70, 1, "33.3%" }, Row(ds, "St_SchoolName", "二中").ItemArray);
-            Assert.Equal(new object[] { "三中", 0, 0, "0%" }, Row(ds, "St_SchoolName", "三中").ItemArray);
-            Assert.Equal(3.0, schools.shoolling("St_StudentYear='" + year + "'").Tables[0].Rows[0][0]);
+            // the second filter ends in a word
+            foreach (string filter in new[] { "St_StudentYear='" + year + "'", "St_StudentYear='" + year + "' and St_GradeAll is not null" })
+            {
+                DataSet ds = schools.GetshoolList(filter, "St_SchoolYear='" + year + "'");
+                Assert.Equal(3, ds.Tables[0].Rows.Count);
+                Assert.Equal(new object[] { "一中", 85, 2, "66.6%" }, Row(ds, "St_SchoolName", "一中").ItemArray);
+                Assert.Equal(new object[] { "二中", 70, 1, "33.3%" }, Row(ds, "St_SchoolName", "二中").ItemArray);
+                Assert.Equal(new object[] { "三中", 0, 0, "0%" }, Row(ds, "St_SchoolName", "三中").ItemArray);
+                Assert.Equal(3.0, schools.shoolling(filter).Tables[0].Rows[0][0]);
+            }
+
+            // a blank filter: every enrolled student, the one who is not enrolled left out
+            DataRow row = Row(schools.GetshoolList("", "St_SchoolYear='" + year + "'"), "St_SchoolName", "二中");
+            Assert.Equal(new object[] { 70, 1 }, new[] { row[1], row[2] });
+            Assert.Equal((double)students.GetModelList("St_State='是'").Count, schools.shoolling("").Tables[0].Rows[0][0]);
         }
 
         // job 12

@@ -188,6 +188,9 @@ namespace SRMP.Tests
                 Rows(batches.GetList1("PrizeExtendId='" + b.Id + "'"), "", "PrizeExtendId", "ExtendMonth", "AllMoney", "Remarks", "AuditingState", "TypeName", "PrizeName", "PrizeNo"));
             Assert.Equal(new[] { new object[] { b.Id, b.Prize, "课时奖", b.Card, "工资卡", 1000.5, "2026-03", "2026-03-25", "在编", "已审核", "月奖" } },
                 Rows(batches.GetResult("T1.PrizeExtendId='" + b.Id + "'", ""), "", "PrizeExtendId", "PrizeTypeId", "PrizeName", "CardTypeId", "TypeName", "AllMoney", "ExtendMonth", "AccountTime", "Weave", "AuditingState", "Remarks"));
+            // both filters
+            Assert.Equal(new[] { new object[] { b.Id } }, Rows(batches.GetResult("T1.PrizeExtendId='" + b.Id + "'", "T1.AuditingState='已审核'"), "", "PrizeExtendId"));
+            Assert.Empty(batches.GetResult("T1.PrizeExtendId='" + b.Id + "'", "T1.AuditingState='通过'").Tables[0].Rows);
         }
 
         // job 62
@@ -209,6 +212,9 @@ namespace SRMP.Tests
                 Rows(batches.GetDetail("T1.PrizeExtendId='" + b.Id + "'"), "AllMoney desc", "DepartmentExtendId", "DepartmentId", "StructureName", "AllMoney", "AuditingState", "AuditingTime"));
             Assert.Equal(new[] { new object[] { b.T1, 300.5, "张三", b.Math, "数学系" }, new object[] { b.T2, 299.75, "李四", b.Math, "数学系" } },
                 Rows(batches.GetD_Detail("T1.PrizeExtendId='" + b.Id + "'", ""), "Money desc", "TeacherId", "Money", "Eo_UserName", "StructureNo", "StructureName"));
+            // both filters, the second beginning with " and "; both blank: every current member of an Administrator '是' department
+            Assert.Equal(new[] { new object[] { b.T2 } }, Rows(batches.GetD_Detail("T1.PrizeExtendId='" + b.Id + "'", " and T1.TeacherId='" + b.T2 + "'"), "", "TeacherId"));
+            Assert.Equal(new[] { new object[] { b.T1 }, new object[] { b.T2 } }, Rows(batches.GetD_Detail("", ""), "Money desc", "TeacherId").Where(r => new[] { b.T1, b.T2, b.T3 }.Contains(r[0])).ToArray());
             Assert.Equal(new[] { new object[] { b.Id }, new object[] { b.Id } }, Rows(batches.GetPrizeExtendId("T1.DepartmentExtendId='" + b.MathShare + "'"), "", "PrizeExtendId"));
         }
 

@@ -198,12 +198,12 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
             {
                 strSql.Append(" where " + strAre);
             }
-            strSql.Append(" and St_State='是')*100 as float ),4)+'%' as 百分比 from (select * from Es_Student ");
+            strSql.Append((strAre.Trim() != "" ? " and " : " where ") + "St_State='是')*100 as float ),4)+'%' as 百分比 from (select * from Es_Student ");
            if (strAre.Trim() != "")
             {
                 strSql.Append(" where " + strAre);
             }
-            strSql.Append(" and St_State='是')as stu right outer join (select * from Es_Shool right outer join  Es_Area as Ar on St_AreaId=St_SchoolPopedom ");
+            strSql.Append((strAre.Trim() != "" ? " and " : " where ") + "St_State='是')as stu right outer join (select * from Es_Shool right outer join  Es_Area as Ar on St_AreaId=St_SchoolPopedom ");
             if (strare.Trim() != "")
             {
                 strSql.Append(" where " + strare);
@@ -219,7 +219,7 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
             {
                 strSql.Append(" where " + strAre);
             }
-            strSql.Append(" and St_State='是'");
+            strSql.Append((strAre.Trim() != "" ? " and " : " where ") + "St_State='是'");
             return DbHelperSQL.Query(strSql.ToString());
         }
 	}

@@ -188,12 +188,12 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
             {
                 strSql.Append(" where " + strWhere);
             }
-            strSql.Append("and St_State='是')as stu)*100 as float ),4)+'%' as 百分比 from (select * from Es_Student LEFT OUTER JOIN Es_Shool ON St_School = St_SchoolId ");
+            strSql.Append((strWhere.Trim() != "" ? " and " : " where ") + "St_State='是')as stu)*100 as float ),4)+'%' as 百分比 from (select * from Es_Student LEFT OUTER JOIN Es_Shool ON St_School = St_SchoolId ");
             if (strWhere.Trim() != "")
             {
                 strSql.Append(" where " + strWhere);
             }
-            strSql.Append("and St_State='是') stu1 right outer join  (select * from Es_Area RIGHT outer join Es_Shool on St_AreaId=St_SchoolPopedom ");
+            strSql.Append((strWhere.Trim() != "" ? " and " : " where ") + "St_State='是') stu1 right outer join  (select * from Es_Area RIGHT outer join Es_Shool on St_AreaId=St_SchoolPopedom ");
             if (strthere.Trim() != "")
             {
                 strSql.Append(" where " + strthere);
@@ -214,7 +214,7 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
             {
                 strSql.Append(" where "+ strWhere);
             }
-            strSql.Append("and St_State='是'");
+            strSql.Append((strWhere.Trim() != "" ? " and " : " where ") + "St_State='是'");
             return DbHelperSQL.Query(strSql.ToString());
         }
 	}

@@ -207,7 +207,7 @@ namespace ZendaVio.SRMP_BLL.DAL
 			}
 			if(strWhere.Trim()!="")
 			{
-				strSql.Append(" where "+strWhere);
+				strSql.Append((PrizeExtendId.Trim()!="" ? " and " : " where ")+strWhere);
 			}
 			return DbHelperSQL.Query(strSql.ToString());
 		}
@@ -252,7 +252,7 @@ namespace ZendaVio.SRMP_BLL.DAL
 			strSql.Append("T1.TeacherId=Tdp.Eo_UserLog inner join Os_StructureTeacher Tdc on ");
 			strSql.Append("T1.TeacherId=Tdc.TeachersNo inner join Os_Structure Tdd on Tdc.StructureNo = Tdd.StructureNo ");
 			strSql.Append("inner join Os_OrganizationalStructure Tde on Tdd.OrganizationalStructureNo = Tde.OrganizationalStructureNo ");
-			strSql.Append("where Tde.Administrator = '是' and Tdc.history='否' and ");
+			strSql.Append("where Tde.Administrator = '是' and Tdc.history='否'" + (PrizeExtendId.Trim() + strWhere.Trim() != "" ? " and " : ""));
 			if (PrizeExtendId.Trim() != "")
 			{
 				strSql.Append(PrizeExtendId);
