@@ -65,16 +65,12 @@ namespace ZendaVio.SRMP.EnrolStudents.BLL
 			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
-				try
+				objModel = dal.GetModel(St_SpecialityClassId);
+				if (objModel != null)
 				{
-					objModel = dal.GetModel(St_SpecialityClassId);
-					if (objModel != null)
-					{
-						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
-						LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
-					}
+					int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
+					LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 				}
-				catch{}
 			}
 			return (ZendaVio.SRMP.EnrolStudents.Model.Es_SpecialityClass)objModel;
 		}

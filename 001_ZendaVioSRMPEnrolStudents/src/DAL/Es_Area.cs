@@ -148,23 +148,16 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
         {
             //系统年月日      
             string today = string.Format("{0:yyyyMMdd}", DateTime.Now);
-            try
+            string sql = "SELECT MAX(St_AreaId) FROM Es_Area WHERE St_AreaId LIKE '" + today + "%'";
+            using SqlDataReader sqlR = DbHelperSQL.ExecuteReader(sql.ToString());
+            string no = "0000"; //四位的流水号
+            if (sqlR.Read())
             {
-                string sql = "SELECT MAX(St_AreaId) FROM Es_Area WHERE St_AreaId LIKE '" + today + "%'";
-                using SqlDataReader sqlR = DbHelperSQL.ExecuteReader(sql.ToString());
-                string no = "0000"; //四位的流水号
-                if (sqlR.Read())
-                {
-                    no = sqlR.IsDBNull(0) ? "0000" : sqlR.GetString(0).Substring(8, 4);
-                }
-                int s = 1;
-                s = int.Parse(no) + 1;
-                today += string.Format("{0:0000}", s);
-
+                no = sqlR.IsDBNull(0) ? "0000" : sqlR.GetString(0).Substring(8, 4);
             }
-            catch //获取唯一id遇错处理
-            {
-            }
+            int s = 1;
+            s = int.Parse(no) + 1;
+            today += string.Format("{0:0000}", s);
             return today;
         } 
 

@@ -160,24 +160,20 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
 		{
 			string day = string.Format("{0:yyyyMMdd}", DateTime.Now);
 
-			try
+			string sql = "SELECT MAX(St_ClassId) FROM Es_Class WHERE St_ClassId LIKE '"+
+				day+"%'";
+			using SqlDataReader reader = DbHelperSQL.ExecuteReader(sql.ToString());
+
+			string max = "0000";
+			if(reader.Read())
 			{
-				string sql = "SELECT MAX(St_ClassId) FROM Es_Class WHERE St_ClassId LIKE '"+
-					day+"%'";
-				using SqlDataReader reader = DbHelperSQL.ExecuteReader(sql.ToString());
-
-				string max = "0000";
-				if(reader.Read())
-				{
-					max=(reader.IsDBNull(0))?"0000":reader.GetString(0).Substring(8,4);
-				}
-
-				int i = 1;
-				i = int.Parse(max)+1;
-
-				day += string.Format("{0:0000}", i);
+				max=(reader.IsDBNull(0))?"0000":reader.GetString(0).Substring(8,4);
 			}
-			catch{}
+
+			int i = 1;
+			i = int.Parse(max)+1;
+
+			day += string.Format("{0:0000}", i);
 
 			return day;
 		}

@@ -155,25 +155,19 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
         public string CreateId()
         {
             string idNext = string.Format("{0:yyyyMMdd}", System.DateTime.Now);
-            try
+            string sql = "SELECT MAX(St_SchoolId) FROM Es_Shool WHERE St_SchoolId LIKE '" + idNext + "%'";
+            using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
+
+            string numberOld = "0000";
+            if (dr.Read())
             {
-                string sql = "SELECT MAX(St_SchoolId) FROM Es_Shool WHERE St_SchoolId LIKE '" + idNext + "%'";
-                using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
-
-                string numberOld = "0000";
-                if (dr.Read())
-                {
-                    numberOld = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);
-                }
-
-                int numberNew = 1;
-                numberNew = int.Parse(numberOld) + 1;
-
-                idNext += string.Format("{0:0000}", numberNew);
+                numberOld = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);
             }
-            catch
-            {
-            }
+
+            int numberNew = 1;
+            numberNew = int.Parse(numberOld) + 1;
+
+            idNext += string.Format("{0:0000}", numberNew);
             return idNext;
         }
         /// <summary>

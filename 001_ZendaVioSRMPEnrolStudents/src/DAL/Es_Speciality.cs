@@ -152,22 +152,16 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
         public string CreateId()
         {
             string id = string.Format("{0:yyyyMMdd}", DateTime.Now);
-            try
+            string sql = "SELECT MAX(St_SpecialityId) FROM Es_Speciality WHERE St_SpecialityId LIKE '"+id+"%'";
+            using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
+            string num="0000";
+            if (dr.Read())
             {
-                string sql = "SELECT MAX(St_SpecialityId) FROM Es_Speciality WHERE St_SpecialityId LIKE '"+id+"%'";
-                using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
-                string num="0000";
-                if (dr.Read())
-                {
-                    num = dr.IsDBNull(0)?"0000":dr.GetString(0).Substring(8, 4);
-                }
-                int ints = 1;
-                ints = int.Parse(num) + 1;
-                id += string.Format("{0:0000}", ints);
+                num = dr.IsDBNull(0)?"0000":dr.GetString(0).Substring(8, 4);
             }
-            catch
-            {
-            }
+            int ints = 1;
+            ints = int.Parse(num) + 1;
+            id += string.Format("{0:0000}", ints);
             return id;
         }
         #endregion

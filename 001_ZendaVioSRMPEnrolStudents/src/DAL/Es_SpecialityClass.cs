@@ -151,29 +151,22 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
 		{
 			
 			string str2 = string.Format("{0:yyyyMMdd}", DateTime.Now);
-			try
-			{
 				
-				string Sql0 = "SELECT MAX(St_SpecialityClassId) FROM Es_SpecialityClass WHERE St_SpecialityClassId LIKE '" + str2 + "%'";
-                using SqlDataReader TextResultfirst = DbHelperSQL.ExecuteReader(Sql0);
-                string aint="0000";
-				if (TextResultfirst.Read())
-				{
+			string Sql0 = "SELECT MAX(St_SpecialityClassId) FROM Es_SpecialityClass WHERE St_SpecialityClassId LIKE '" + str2 + "%'";
+            using SqlDataReader TextResultfirst = DbHelperSQL.ExecuteReader(Sql0);
+            string aint="0000";
+			if (TextResultfirst.Read())
+			{
                    
 					 aint = TextResultfirst.IsDBNull(0) ? "0000" : TextResultfirst.GetString(0).Substring(8, 4);
 					
-				}
+			}
 				
-				int num = 1;
+			int num = 1;
                 
-				num = int.Parse(aint) + 1;
+			num = int.Parse(aint) + 1;
 				
-				str2 = str2 + string.Format("{0:0000}", num);
-			}
-			catch
-			{
-
-			}
+			str2 = str2 + string.Format("{0:0000}", num);
 			return str2;
 			
 			

@@ -416,22 +416,16 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
         public string CreateId()
         {
             string skuid = string.Format("{0:yyyyMMdd}", DateTime.Now);
-            try
+            string sql = "SELECT MAX(St_StudentId) FROM Es_Student WHERE St_StudentId LIKE '" + skuid + "%'";
+            using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
+            string curIndex = "0000";
+            if (dr.Read())
             {
-                string sql = "SELECT MAX(St_StudentId) FROM Es_Student WHERE St_StudentId LIKE '" + skuid + "%'";
-                using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
-                string curIndex = "0000";
-                if (dr.Read())
-                {
-                    curIndex = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);
-                }
-                int maxIndex = 1;
-                maxIndex = int.Parse(curIndex) + 1;
-                skuid += string.Format("{0:0000}", maxIndex);
+                curIndex = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);
             }
-            catch
-            {
-            }
+            int maxIndex = 1;
+            maxIndex = int.Parse(curIndex) + 1;
+            skuid += string.Format("{0:0000}", maxIndex);
             return skuid;
         
         }
@@ -573,22 +567,16 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
         public string CreateNum()
         {
             string skuid = string.Format("{0:yyyy}", DateTime.Now);
-            try
+            string sql = "SELECT MAX(St_Student_Temp1) FROM Es_Student WHERE St_Student_Temp1 LIKE '" + skuid + "%'";
+            using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
+            string curIndex = "0000";
+            if (dr.Read())
             {
-                string sql = "SELECT MAX(St_Student_Temp1) FROM Es_Student WHERE St_Student_Temp1 LIKE '" + skuid + "%'";
-                using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
-                string curIndex = "0000";
-                if (dr.Read())
-                {
-                    curIndex = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(4, 4);
-                }
-                int maxIndex = 1;
-                maxIndex = int.Parse(curIndex) + 1;
-                skuid += string.Format("{0:0000}", maxIndex);
+                curIndex = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(4, 4);
             }
-            catch
-            {
-            }
+            int maxIndex = 1;
+            maxIndex = int.Parse(curIndex) + 1;
+            skuid += string.Format("{0:0000}", maxIndex);
             return skuid;
         }
          #endregion  BasicMethod

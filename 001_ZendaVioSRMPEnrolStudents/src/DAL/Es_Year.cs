@@ -188,22 +188,16 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
         public string CreateId()
         {
             string strId = string.Format("{0:yyyyMMdd}", DateTime.Now);
-            try
+            string strSql = "SELECT MAX(St_YearId) FROM Es_Year WHERE St_YearId LIKE '" + strId + "%'";
+            using SqlDataReader r = DbHelperSQL.ExecuteReader(strSql.ToString());
+            string str = "0000";
+            if (r.Read())
             {
-                string strSql = "SELECT MAX(St_YearId) FROM Es_Year WHERE St_YearId LIKE '" + strId + "%'";
-                using SqlDataReader r = DbHelperSQL.ExecuteReader(strSql.ToString());
-                string str = "0000";
-                if (r.Read())
-                {
-                    str = (r.IsDBNull(0)) ? "0000" : (r.GetString(0).Substring(8, 4));
-                }
-                int i = 1;
-                i = int.Parse(str) + 1;
-                strId += string.Format("{0:0000}", i);
+                str = (r.IsDBNull(0)) ? "0000" : (r.GetString(0).Substring(8, 4));
             }
-            catch
-            {
-            }
+            int i = 1;
+            i = int.Parse(str) + 1;
+            strId += string.Format("{0:0000}", i);
             return strId;
         }
 

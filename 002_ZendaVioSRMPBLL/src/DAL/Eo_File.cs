@@ -160,22 +160,16 @@ namespace ZendaVio.SRMP_BLL.DAL
         public string CreateId()
         {
             string id = string.Format("{0:yyyyMMdd}", DateTime.Now);
-            try
+            string sSql = "SELECT MAX(Eo_FileId) FROM Eo_File WHERE Eo_FileId LIKE '" + id + "%'";
+            using SqlDataReader dr = DbHelperSQL.ExecuteReader(sSql.ToString());
+            string num = "0000";
+            if (dr.Read())
             {
-                string sSql = "SELECT MAX(Eo_FileId) FROM Eo_File WHERE Eo_FileId LIKE '" + id + "%'";
-                using SqlDataReader dr = DbHelperSQL.ExecuteReader(sSql.ToString());
-                string num = "0000";
-                if (dr.Read())
-                {
-                    num = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);
-                }
-                int n = 1;
-                n = int.Parse(num) + 1;
-                id = id + string.Format("{0:0000}", n);
+                num = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);
             }
-            catch
-            {
-            }
+            int n = 1;
+            n = int.Parse(num) + 1;
+            id = id + string.Format("{0:0000}", n);
             return id;
         }
         #endregion

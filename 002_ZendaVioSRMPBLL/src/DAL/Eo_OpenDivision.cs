@@ -209,22 +209,16 @@ namespace ZendaVio.SRMP_BLL.DAL
 		public string CreateId()
 		{
 			string str = string.Format("{0:yyyyMMdd}", DateTime.Now);
-			try
+			string str2 = "SELECT MAX(Eo_OpenDivisionId) FROM Eo_OpenDivision WHERE Eo_OpenDivisionId LIKE '" + str + "%'";
+			using SqlDataReader dr = DbHelperSQL.ExecuteReader(str2.ToString());
+			string newStr = "0000";
+			if (dr.Read())
 			{
-				string str2 = "SELECT MAX(Eo_OpenDivisionId) FROM Eo_OpenDivision WHERE Eo_OpenDivisionId LIKE '" + str + "%'";
-				using SqlDataReader dr = DbHelperSQL.ExecuteReader(str2.ToString());
-				string newStr = "0000";
-				if (dr.Read())
-				{
-					newStr = (dr.IsDBNull(0)) ? "0000" : dr.GetString(0).Substring(8, 4);
-				}
-				int newInt = 1;
-				newInt = int.Parse(newStr) + 1;
-				str += string.Format("{0:0000}", newInt);
+				newStr = (dr.IsDBNull(0)) ? "0000" : dr.GetString(0).Substring(8, 4);
 			}
-			catch
-			{
-			}
+			int newInt = 1;
+			newInt = int.Parse(newStr) + 1;
+			str += string.Format("{0:0000}", newInt);
 
 			return str;
 

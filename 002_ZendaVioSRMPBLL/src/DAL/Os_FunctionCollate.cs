@@ -142,23 +142,19 @@ namespace ZendaVio.SRMP_BLL.DAL
 		public string CreateId()
 		{
 			string id=string.Format("{0:yyyyMMdd}",DateTime.Now);
-			try
+			string strSql="SELECT MAX(ConstrastId) FROM Os_FunctionCollate WHERE ConstrastId LIKE '"+id+"%'";
+			using SqlDataReader rd=DbHelperSQL.ExecuteReader(strSql.ToString());
+			string sno="0000";
+			if (rd.Read())
 			{
-				string strSql="SELECT MAX(ConstrastId) FROM Os_FunctionCollate WHERE ConstrastId LIKE '"+id+"%'";
-				using SqlDataReader rd=DbHelperSQL.ExecuteReader(strSql.ToString());
-				string sno="0000";
-				if (rd.Read())
+				if (!rd.IsDBNull(0))
 				{
-					if (!rd.IsDBNull(0))
-					{
-						sno = rd.GetString(0).Substring(8,4); 
-					}
+					sno = rd.GetString(0).Substring(8,4); 
 				}
-				int no=1;
-				no=int.Parse(sno) + 1;
-				id=id+string.Format("{0:0000}",no);
 			}
-			catch{}
+			int no=1;
+			no=int.Parse(sno) + 1;
+			id=id+string.Format("{0:0000}",no);
 			return id;
 		}
 		#endregion  ExtensionMethod

@@ -224,25 +224,19 @@ namespace ZendaVio.SRMP_BLL.DAL
         public string CreateId()
         {
             string id = string.Format("{0:yyyyMMdd}", DateTime.Now);
-            try
-            {
-                string sSql = "SELECT MAX(StructureNo) FROM Os_Structure WHERE StructureNo LIKE '" + id + "%'";
+            string sSql = "SELECT MAX(StructureNo) FROM Os_Structure WHERE StructureNo LIKE '" + id + "%'";
               
-                using SqlDataReader dr = DbHelperSQL.ExecuteReader(sSql.ToString());
-                string num = "0000";
-                if (dr.Read())
-                {
-                    
-                    num = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);
-                }
-                int n = 1;
-                n = int.Parse(num) + 1;
-             
-                id = id + string.Format("{0:0000}", n);
-            }
-            catch
+            using SqlDataReader dr = DbHelperSQL.ExecuteReader(sSql.ToString());
+            string num = "0000";
+            if (dr.Read())
             {
+                    
+                num = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);
             }
+            int n = 1;
+            n = int.Parse(num) + 1;
+             
+            id = id + string.Format("{0:0000}", n);
             return id;
 
         }

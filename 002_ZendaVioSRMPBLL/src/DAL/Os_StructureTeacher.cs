@@ -242,20 +242,16 @@ namespace ZendaVio.SRMP_BLL.DAL
 		public string CreateId()
         {
             string StructureTeacherId = string.Format("{0:yyyyMMdd}", DateTime.Now);
-            try
+            string sql = "SELECT MAX(StructureTeacherId) FROM Os_StructureTeacher WHERE StructureTeacherId LIKE '" + StructureTeacherId + "%'";
+            using SqlDataReader reader = DbHelperSQL.ExecuteReader(sql.ToString());
+            string num = "0000";
+            if (reader.Read())
             {
-                string sql = "SELECT MAX(StructureTeacherId) FROM Os_StructureTeacher WHERE StructureTeacherId LIKE '" + StructureTeacherId + "%'";
-                using SqlDataReader reader = DbHelperSQL.ExecuteReader(sql.ToString());
-                string num = "0000";
-                if (reader.Read())
-                {
-                    num = reader.IsDBNull(0) ? "0000" : reader.GetString(0).Substring(8, 4);
-                }
-                int n = 1;
-                n = int.Parse(num) + 1;
-                StructureTeacherId = StructureTeacherId + string.Format("{0:0000}", n);
+                num = reader.IsDBNull(0) ? "0000" : reader.GetString(0).Substring(8, 4);
             }
-            catch { }
+            int n = 1;
+            n = int.Parse(num) + 1;
+            StructureTeacherId = StructureTeacherId + string.Format("{0:0000}", n);
             return StructureTeacherId;
         }
 		#endregion  ExtensionMethod

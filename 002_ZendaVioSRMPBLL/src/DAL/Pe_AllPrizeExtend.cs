@@ -300,25 +300,21 @@ namespace ZendaVio.SRMP_BLL.DAL
         public string CreateId()
         {
             string userTodayNo = string.Format("{0:yyyyMMdd}", System.DateTime.Now);
-            try
+            string sql = "SELECT MAX(PrizeExtendId) FROM Pe_AllPrizeExtend WHERE PrizeExtendId LIKE '" + userTodayNo + "%'";
+            using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
+
+            string temp = "0000";
+            if (dr.Read())
             {
-                string sql = "SELECT MAX(PrizeExtendId) FROM Pe_AllPrizeExtend WHERE PrizeExtendId LIKE '" + userTodayNo + "%'";
-                using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
 
-                string temp = "0000";
-                if (dr.Read())
-                {
-
-                    temp = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);
+                temp = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);
 
 
-                }
-                int n = 1;
-                n = int.Parse(temp) + 1;
-
-                userTodayNo = userTodayNo + string.Format("{0:0000}", n);
             }
-            catch { }
+            int n = 1;
+            n = int.Parse(temp) + 1;
+
+            userTodayNo = userTodayNo + string.Format("{0:0000}", n);
             return userTodayNo;
         }
         #endregion

@@ -225,22 +225,16 @@ namespace ZendaVio.SRMP_BLL.DAL
 		public string CreateId()
 		{
 			string strTime = string.Format("{0:yyyyMMdd}", DateTime.Now);
-			try
+			string strsql = "SELECT MAX(DepartmentExtendId) FROM Pe_DepartmentPeizeExtend WHERE DepartmentExtendId LIKE '" + strTime + "%'";
+			using SqlDataReader sqldata = Maticsoft.DBUtility.DbHelperSQL.ExecuteReader(strsql.ToString());
+			string strId = "0000";
+			if (sqldata.Read())
 			{
-				string strsql = "SELECT MAX(DepartmentExtendId) FROM Pe_DepartmentPeizeExtend WHERE DepartmentExtendId LIKE '" + strTime + "%'";
-				using SqlDataReader sqldata = Maticsoft.DBUtility.DbHelperSQL.ExecuteReader(strsql.ToString());
-				string strId = "0000";
-				if (sqldata.Read())
-				{
 				   strId = sqldata.IsDBNull(0) ? "0000" : sqldata.GetString(0).Substring(8, 4);
-				}
-				int Id = 1;
-					Id = int.Parse(strId) + 1;
-					strTime = strTime + string.Format("{0:0000}", Id);
-				}
-			catch
-			{
 			}
+			int Id = 1;
+				Id = int.Parse(strId) + 1;
+				strTime = strTime + string.Format("{0:0000}", Id);
 			return strTime;
 		}
 

@@ -288,23 +288,15 @@ namespace ZendaVio.SRMP_BLL.DAL
         public string CreateId()
         {
             string yx = string.Format("{0:yyyyMMdd}", System.DateTime.Now);
-            try
-            {
 
-                string sql = "SELECT MAX(Id) FROM Pe_PrizeCard WHERE Id LIKE '" + yx + "%'";
-                using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
-                string maxId = "0000";
-                if (dr.Read())
-                    maxId = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);
-                int curId = 1;
-                curId = int.Parse(maxId) + 1;
-                yx = yx + string.Format("{0:0000}", curId);
-
-            }
-            catch
-            {
-
-            }
+            string sql = "SELECT MAX(Id) FROM Pe_PrizeCard WHERE Id LIKE '" + yx + "%'";
+            using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
+            string maxId = "0000";
+            if (dr.Read())
+                maxId = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);
+            int curId = 1;
+            curId = int.Parse(maxId) + 1;
+            yx = yx + string.Format("{0:0000}", curId);
             return yx;
 
         }

@@ -138,23 +138,16 @@ namespace ZendaVio.SRMP_BLL.DAL
         public string CreateId()
         {
             string sNextCode = string.Format("{0:yyyyMMdd}", DateTime.Now);
-            try
+            string sql = "SELECT MAX(PrizeNo) FROM Pe_PrizeType WHERE PrizeNo LIKE '" + sNextCode + "%'";
+            using SqlDataReader rdr = DbHelperSQL.ExecuteReader(sql.ToString());
+            string sMaxCode = "0000";
+            if (rdr.Read())
             {
-                string sql = "SELECT MAX(PrizeNo) FROM Pe_PrizeType WHERE PrizeNo LIKE '" + sNextCode + "%'";
-                using SqlDataReader rdr = DbHelperSQL.ExecuteReader(sql.ToString());
-                string sMaxCode = "0000";
-                if (rdr.Read())
-                {
-                    sMaxCode = (rdr.IsDBNull(0)) ? "0000" : rdr.GetString(0).Substring(8, 4);
-                }
-                int iNextCode = 1;
-                iNextCode = Int32.Parse(sMaxCode) + 1;
-                sNextCode += string.Format("{0:0000}", iNextCode);
+                sMaxCode = (rdr.IsDBNull(0)) ? "0000" : rdr.GetString(0).Substring(8, 4);
             }
-            catch
-            {
-                ;
-            }
+            int iNextCode = 1;
+            iNextCode = Int32.Parse(sMaxCode) + 1;
+            sNextCode += string.Format("{0:0000}", iNextCode);
             return sNextCode;
         }
 

@@ -279,25 +279,18 @@ namespace ZendaVio.SRMP_BLL.DAL
         public string CreateId()
         {
             string strID = string.Format("{0:yyyyMMdd}", System.DateTime.Now); 
-            try
-            {
-                string strSqlID = "SELECT MAX(PrizeId) FROM Pe_PopPrize WHERE PrizeId LIKE '" + strID + "%'";
-                using SqlDataReader dr = DbHelperSQL.ExecuteReader(strSqlID.ToString());
+            string strSqlID = "SELECT MAX(PrizeId) FROM Pe_PopPrize WHERE PrizeId LIKE '" + strID + "%'";
+            using SqlDataReader dr = DbHelperSQL.ExecuteReader(strSqlID.ToString());
                 
-                string maxid = "0000";
-                if(dr.Read())
-                {
-                    maxid = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8,4);
-                    
-                }
-                int j = 1; 
-                j = int.Parse(maxid) + 1;
-                strID = strID + string.Format("{0:0000}", j);                 
-            }
-            catch 
+            string maxid = "0000";
+            if(dr.Read())
             {
-               
+                maxid = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8,4);
+                    
             }
+            int j = 1; 
+            j = int.Parse(maxid) + 1;
+            strID = strID + string.Format("{0:0000}", j);                 
             return strID;
         }
 

@@ -251,34 +251,25 @@ namespace ZendaVio.SRMP_PPM.DAL
                 {
                     //生产ID
                     string id = string.Format("{0:yyyyMMdd}", DateTime.Now);
-                    try
+                    string strsql = "SELECT MAX(tb_repairdetailId) FROM PPM_repairdetail WHERE tb_repairdetailId LIKE '" + id + "%'";
+                    using SqlDataReader objReader = DbHelperSQL.ExecuteReader(strsql.ToString());
+                    string pk = "0000";
+                    if (objReader.Read())
                     {
-                        string strsql = "SELECT MAX(tb_repairdetailId) FROM PPM_repairdetail WHERE tb_repairdetailId LIKE '" + id + "%'";
-                        using SqlDataReader objReader = DbHelperSQL.ExecuteReader(strsql.ToString());
-                        string pk = "0000";
-                        if (objReader.Read())
+                        if (objReader.IsDBNull(0))
                         {
-                            if (objReader.IsDBNull(0))
-                            {
-                                pk = "0000";
-                            }
-                            else
-                            {
-                                pk = objReader.GetString(0).Substring(8, 4);
-                            }
+                            pk = "0000";
                         }
-
-                        int pknum = 1;
-                        pknum = int.Parse(pk) + 1;
-
-                        id += string.Format("{0:0000}", pknum);
-
-
+                        else
+                        {
+                            pk = objReader.GetString(0).Substring(8, 4);
+                        }
                     }
-                    catch
-                    {
 
-                    }
+                    int pknum = 1;
+                    pknum = int.Parse(pk) + 1;
+
+                    id += string.Format("{0:0000}", pknum);
 
                     return id;
                 }
