@@ -200,7 +200,8 @@ namespace SRMP.Tests
             Assert.Equal(2, ds.Tables[0].Rows.Count);
             DataRow paid = Row(ds, "St_Exam", s[0].St_Exam);
             Assert.Equal(new object[] { "机电一班", 4000, 800 }, new[] { paid["St_ClassName"], paid["St_AllMoney"], paid["St_Money"] });
-            Assert.Equal(DBNull.Value, Row(ds, "St_Exam", s[1].St_Exam)["St_Money"]);
+            // nothing paid yet: the whole charge is due
+            Assert.Equal(5000, Row(ds, "St_Exam", s[1].St_Exam)["St_Money"]);
         }
 
         // job 6

@@ -97,7 +97,7 @@ namespace SRMP.Tests
             return "('" + string.Join("','", ids) + "')";
         }
 
-        /// <summary>ids of the tests' own (CreateId's readers stay open: each call holds a pooled connection until collected)</summary>
+        /// <summary>ids of the tests' own</summary>
         static string NewId(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 12);
@@ -474,6 +474,13 @@ namespace SRMP.Tests
             Assert.Equal("0", users.Services(more, logs, new[] { "丁", "戊" }, new[] { "在职", "在职" }, new[] { "在编", "在编" }, new[] { "", "" }, 2));
             Assert.False(users.Exists(more[0]));
             Assert.Equal("丙", users.GetModel(ids[2]).Eo_UserName);
+
+            // each call gives its connection back
+            string[] none = new string[0];
+            for (int i = 0; i < 150; i++)
+            {
+                Assert.Equal("1", users.Services(none, none, none, none, none, none, 0));
+            }
         }
 
         // jobs 53, 54, 55

@@ -172,29 +172,22 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
 		{
 			
 			string str2 = string.Format("{0:yyyyMMdd}", DateTime.Now);
-			try
-			{
 				
-				string Sql0 = "SELECT MAX(St_ChargeId) FROM Es_Charge WHERE St_ChargeId LIKE '" + str2 + "%'";
-                using SqlDataReader TextResultfirst = DbHelperSQL.ExecuteReader(Sql0);
-                string aint="0000";
-				if (TextResultfirst.Read())
-				{
+			string Sql0 = "SELECT MAX(St_ChargeId) FROM Es_Charge WHERE St_ChargeId LIKE '" + str2 + "%'";
+            using SqlDataReader TextResultfirst = DbHelperSQL.ExecuteReader(Sql0);
+            string aint="0000";
+			if (TextResultfirst.Read())
+			{
                    
 					 aint = TextResultfirst.IsDBNull(0) ? "0000" : TextResultfirst.GetString(0).Substring(8, 4);
 					
-				}
+			}
 				
-				int num = 1;
+			int num = 1;
                 
-				num = int.Parse(aint) + 1;
+			num = int.Parse(aint) + 1;
 				
-				str2 = str2 + string.Format("{0:0000}", num);
-			}
-			catch
-			{
-
-			}
+			str2 = str2 + string.Format("{0:0000}", num);
 			return str2;
 			
 			
@@ -205,7 +198,7 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
 		public DataSet GetclassList(string strWhere)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select *, (s.St_Charge_All - ch.St_AllMoney - s.St_derate) as St_Money ");
+			strSql.Append("select *, (s.St_Charge_All - isnull(ch.St_AllMoney,0) - s.St_derate) as St_Money ");
 			strSql.Append(" FROM Es_Student AS S LEFT OUTER JOIN Es_Class AS CL ON CL.St_ClassId = S.St_Student_Class ");
 			strSql.Append("LEFT OUTER JOIN (select st_chargeExam,sum(cast(St_charge as int)) as St_AllMoney from Es_Charge group by st_chargeExam ) AS CH ON CH.St_ChargeExam = S.St_Exam");
 			if(strWhere.Trim()!="")

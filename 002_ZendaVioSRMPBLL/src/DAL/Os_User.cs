@@ -254,6 +254,10 @@ namespace ZendaVio.SRMP_BLL.DAL
               myTrans.Rollback();
               return "0";
           }
+          finally
+          {
+              conn.Close();
+          }
       }
 
       /// <summary>
@@ -289,9 +293,7 @@ namespace ZendaVio.SRMP_BLL.DAL
       public DataSet GetListOne(string strWhere)
       {
           StringBuilder strSql = new StringBuilder();
-          strSql.Append("select Os_User.Eo_UserId,Os_User.Eo_UserLog,Os_User.Eo_UserPwd,Os_User.Eo_UserName,Os_User.Eo_UserPopedem,Os_User.Eo_UserState,Os_User.Eo_Weave,Os_User.Eo_UserRemarks,t1.StructureName FROM (Os_User LEFT JOIN (selsect Os_StrucrureTeacher.OrganizationalStructureNo,Os_StructureTeacher.TeacherNo FROM(Os_StructureTeacher INNER JOIN Os_Structure ON Os_Structure.Structure.StructureNo=Os_StructureTeacher.StructureNo INNER JOIN Os_OrganizationalStructure ON Os_Structure.OrganizationalStructureNo=Os_OrganizationalStructure.OrganizationalStructureNo) where Os_StructureTeacher.History='否' and Administrator='是')t1  ON Os_User.Eo_UserLog=t1.TeachersNo) ");
-          strSql.Append("t1.StructureTeacherId as StructureTeacher FROM(select * from Os_StructureTeacher t1");
-          strSql.Append("INNER JOIN Os_StructureTeacher t2 on t1.TeacherNo=Eo_UserLog) t3 INNER JOIN Os_Teacher t4 on t3.TecherNo=t4.SturctureNo");
+          strSql.Append("select Os_User.Eo_UserId,Os_User.Eo_UserLog,Os_User.Eo_UserPwd,Os_User.Eo_UserName,Os_User.Eo_UserPopedom,Os_User.Eo_UserState,Os_User.Eo_UserWeave,Os_User.Eo_UserRemarks,t1.StructureName FROM (Os_User LEFT JOIN (select Os_Structure.StructureName,Os_StructureTeacher.TeachersNo FROM(Os_StructureTeacher INNER JOIN Os_Structure ON Os_Structure.StructureNo=Os_StructureTeacher.StructureNo INNER JOIN Os_OrganizationalStructure ON Os_Structure.OrganizationalStructureNo=Os_OrganizationalStructure.OrganizationalStructureNo) where Os_StructureTeacher.History='否' and Administrator='是')t1  ON Os_User.Eo_UserLog=t1.TeachersNo) ");
           if (strWhere != "")
           {
               strSql.Append("where "+strWhere);
@@ -351,20 +353,16 @@ namespace ZendaVio.SRMP_BLL.DAL
       public string CreateId()
       {
           string Pre = string.Format("{0:yyyyMMdd}", DateTime.Now);
-          try
+          string sqlIdMaxPre = "SELECT MAX(Eo_UserId) FROM Os_User WHERE Eo_UserId LIKE '" + Pre + "%'";
+          using SqlDataReader dr = DbHelperSQL.ExecuteReader(sqlIdMaxPre.ToString());
+          string MaxId = "0000";
+          if (dr.Read())
           {
-              string sqlIdMaxPre = "SELECT MAX(Eo_UserId) FROM Os_User WHERE Eo_UserId LIKE '" + Pre + "%'";
-              using SqlDataReader dr = DbHelperSQL.ExecuteReader(sqlIdMaxPre.ToString());
-              string MaxId = "0000";
-              if (dr.Read())
-              {
-                  MaxId = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);
-              }
-              int intId = 1;
-              intId = int.Parse(MaxId) + 1;
-              Pre += string.Format("{0:0000}", intId);
+              MaxId = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);
           }
-          catch { }
+          int intId = 1;
+          intId = int.Parse(MaxId) + 1;
+          Pre += string.Format("{0:0000}", intId);
           return Pre;
       }
 
