@@ -216,6 +216,12 @@ namespace SqlServerStandIn
                         status = header[1];
                         first = false;
                     }
+                    if (!first && header[0] == 0x06)
+                    {
+                        //an attention in place of the message's next packet: the client gave the message up
+                        type = 0x06;
+                        body.SetLength(0);
+                    }
                     last = header[1];
                     byte[] data = new byte[((header[2] << 8) | header[3]) - 8];
                     if (!ReadFully(data))
