@@ -216,7 +216,7 @@ namespace SqlServerStandIn
                         status = header[1];
                         first = false;
                     }
-                    if (!first && header[0] == 0x06)
+                    if (header[0] == 0x06)
                     {
                         //an attention in place of the message's next packet: the client gave the message up
                         type = 0x06;
