@@ -159,9 +159,9 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
             {
                 num = dr.IsDBNull(0)?"0000":dr.GetString(0).Substring(8, 4);
             }
-            int ints = 1;
-            ints = int.Parse(num) + 1;
-            id += string.Format("{0:0000}", ints);
+            int n = 1;
+            n = int.Parse(num) + 1;
+            id += string.Format("{0:0000}", n);
             return id;
         }
         #endregion

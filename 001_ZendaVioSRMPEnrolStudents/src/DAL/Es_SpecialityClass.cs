@@ -150,24 +150,24 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
 		public string CreateId()
 		{
 			
-			string str2 = string.Format("{0:yyyyMMdd}", DateTime.Now);
+			string id = string.Format("{0:yyyyMMdd}", DateTime.Now);
 				
-			string Sql0 = "SELECT MAX(St_SpecialityClassId) FROM Es_SpecialityClass WHERE St_SpecialityClassId LIKE '" + str2 + "%'";
-            using SqlDataReader TextResultfirst = DbHelperSQL.ExecuteReader(Sql0);
-            string aint="0000";
-			if (TextResultfirst.Read())
+			string sql = "SELECT MAX(St_SpecialityClassId) FROM Es_SpecialityClass WHERE St_SpecialityClassId LIKE '" + id + "%'";
+            using SqlDataReader reader = DbHelperSQL.ExecuteReader(sql);
+            string max="0000";
+			if (reader.Read())
 			{
                    
-					 aint = TextResultfirst.IsDBNull(0) ? "0000" : TextResultfirst.GetString(0).Substring(8, 4);
+					 max = reader.IsDBNull(0) ? "0000" : reader.GetString(0).Substring(8, 4);
 					
 			}
 				
 			int num = 1;
                 
-			num = int.Parse(aint) + 1;
+			num = int.Parse(max) + 1;
 				
-			str2 = str2 + string.Format("{0:0000}", num);
-			return str2;
+			id = id + string.Format("{0:0000}", num);
+			return id;
 			
 			
 		}

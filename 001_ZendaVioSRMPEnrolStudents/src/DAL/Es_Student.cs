@@ -415,8 +415,8 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
         /// </summary>
         public string CreateId()
         {
-            string skuid = string.Format("{0:yyyyMMdd}", DateTime.Now);
-            string sql = "SELECT MAX(St_StudentId) FROM Es_Student WHERE St_StudentId LIKE '" + skuid + "%'";
+            string id = string.Format("{0:yyyyMMdd}", DateTime.Now);
+            string sql = "SELECT MAX(St_StudentId) FROM Es_Student WHERE St_StudentId LIKE '" + id + "%'";
             using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
             string curIndex = "0000";
             if (dr.Read())
@@ -425,8 +425,8 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
             }
             int maxIndex = 1;
             maxIndex = int.Parse(curIndex) + 1;
-            skuid += string.Format("{0:0000}", maxIndex);
-            return skuid;
+            id += string.Format("{0:0000}", maxIndex);
+            return id;
         
         }
         /// <summary>
@@ -435,7 +435,6 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
         public string Services(string[] ExamNo, string[] ClassNo, int k)
         {
             ZendaVio.SRMP.EnrolStudents.BLL.Es_Student es = new ZendaVio.SRMP.EnrolStudents.BLL.Es_Student();
-            ZendaVio.SRMP.EnrolStudents.BLL.Es_Student ess = new ZendaVio.SRMP.EnrolStudents.BLL.Es_Student();
             ZendaVio.SRMP.EnrolStudents.BLL.Es_Year ey = new ZendaVio.SRMP.EnrolStudents.BLL.Es_Year();
             DataSet ds = ey.GetList("St_YearStates='激活'");
             //事务
@@ -458,8 +457,8 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
                     {
                         myCommand.CommandText = "update Es_Student set St_Student_Class=@St_Student_Class where St_Exam = @St_Exam";
                         myCommand.Parameters.Clear();
-                        myCommand.Parameters.AddWithValue("@St_Student_Class", (object)ClassNo[i] ?? string.Empty);
-                        myCommand.Parameters.AddWithValue("@St_Exam", (object)ExamNo[i] ?? string.Empty);
+                        myCommand.Parameters.AddWithValue("@St_Student_Class", ClassNo[i] ?? string.Empty);
+                        myCommand.Parameters.AddWithValue("@St_Exam", ExamNo[i] ?? string.Empty);
                         myCommand.ExecuteNonQuery();
                     }
                 }
@@ -467,9 +466,8 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
                 myTrans.Commit();
                 return "1";//成功
             }
-            catch (Exception ee)
+            catch (Exception)
             {
-                string strResult = ee.Message.ToString().Trim();
                 myTrans.Rollback();
                 return "0";//失败
             }
@@ -566,8 +564,8 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
         /// </summary>
         public string CreateNum()
         {
-            string skuid = string.Format("{0:yyyy}", DateTime.Now);
-            string sql = "SELECT MAX(St_Student_Temp1) FROM Es_Student WHERE St_Student_Temp1 LIKE '" + skuid + "%'";
+            string studentNo = string.Format("{0:yyyy}", DateTime.Now);
+            string sql = "SELECT MAX(St_Student_Temp1) FROM Es_Student WHERE St_Student_Temp1 LIKE '" + studentNo + "%'";
             using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
             string curIndex = "0000";
             if (dr.Read())
@@ -576,8 +574,8 @@ namespace ZendaVio.SRMP.EnrolStudents.DAL
             }
             int maxIndex = 1;
             maxIndex = int.Parse(curIndex) + 1;
-            skuid += string.Format("{0:0000}", maxIndex);
-            return skuid;
+            studentNo += string.Format("{0:0000}", maxIndex);
+            return studentNo;
         }
          #endregion  BasicMethod
     }
