@@ -207,19 +207,19 @@ namespace ZendaVio.SRMP_BLL.DAL
         }
 		public string CreateId()
 		{
-			string str = string.Format("{0:yyyyMMdd}", DateTime.Now);
-			string str2 = "SELECT MAX(Eo_SetStaffId) FROM Eo_SetStaff WHERE Eo_SetStaffId LIKE '" + str + "%'";
-			using SqlDataReader dr = DbHelperSQL.ExecuteReader(str2.ToString());
-			string newStr = "0000";
+			string id = string.Format("{0:yyyyMMdd}", DateTime.Now);
+			string sql = "SELECT MAX(Eo_SetStaffId) FROM Eo_SetStaff WHERE Eo_SetStaffId LIKE '" + id + "%'";
+			using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
+			string max = "0000";
 			if (dr.Read())
 			{
-				newStr = (dr.IsDBNull(0)) ? "0000" : dr.GetString(0).Substring(8, 4);
+				max = (dr.IsDBNull(0)) ? "0000" : dr.GetString(0).Substring(8, 4);
 			}
-			int newInt = 1;
-			newInt = int.Parse(newStr) + 1;
-			str += string.Format("{0:0000}", newInt);
+			int n = 1;
+			n = int.Parse(max) + 1;
+			id += string.Format("{0:0000}", n);
 
-			return str;
+			return id;
 
 		}
 

@@ -216,7 +216,6 @@ namespace ZendaVio.SRMP_BLL.DAL
         /// </summary>
       public string Services(string[] UserId, string[] UserLog, string[] UserName, string[] UserSta,string[] UserSzb,string[] UserRemark,  int k)
       {
-          ZendaVio.SRMP_BLL.BLL.Pe_PopPrize Pe_PopPrize = new ZendaVio.SRMP_BLL.BLL.Pe_PopPrize();
           string connectionString = DbHelperSQL.connectionString;
           SqlConnection conn = new SqlConnection(connectionString);
 

@@ -299,23 +299,23 @@ namespace ZendaVio.SRMP_BLL.DAL
         //编号
         public string CreateId()
         {
-            string userTodayNo = string.Format("{0:yyyyMMdd}", System.DateTime.Now);
-            string sql = "SELECT MAX(PrizeExtendId) FROM Pe_AllPrizeExtend WHERE PrizeExtendId LIKE '" + userTodayNo + "%'";
+            string id = string.Format("{0:yyyyMMdd}", System.DateTime.Now);
+            string sql = "SELECT MAX(PrizeExtendId) FROM Pe_AllPrizeExtend WHERE PrizeExtendId LIKE '" + id + "%'";
             using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
 
-            string temp = "0000";
+            string max = "0000";
             if (dr.Read())
             {
 
-                temp = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);
+                max = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);
 
 
             }
             int n = 1;
-            n = int.Parse(temp) + 1;
+            n = int.Parse(max) + 1;
 
-            userTodayNo = userTodayNo + string.Format("{0:0000}", n);
-            return userTodayNo;
+            id = id + string.Format("{0:0000}", n);
+            return id;
         }
         #endregion
 		#endregion  BasicMethod

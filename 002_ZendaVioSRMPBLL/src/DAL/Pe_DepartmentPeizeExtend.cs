@@ -224,18 +224,18 @@ namespace ZendaVio.SRMP_BLL.DAL
 		/// </summary>
 		public string CreateId()
 		{
-			string strTime = string.Format("{0:yyyyMMdd}", DateTime.Now);
-			string strsql = "SELECT MAX(DepartmentExtendId) FROM Pe_DepartmentPeizeExtend WHERE DepartmentExtendId LIKE '" + strTime + "%'";
+			string id = string.Format("{0:yyyyMMdd}", DateTime.Now);
+			string strsql = "SELECT MAX(DepartmentExtendId) FROM Pe_DepartmentPeizeExtend WHERE DepartmentExtendId LIKE '" + id + "%'";
 			using SqlDataReader sqldata = Maticsoft.DBUtility.DbHelperSQL.ExecuteReader(strsql.ToString());
-			string strId = "0000";
+			string max = "0000";
 			if (sqldata.Read())
 			{
-				   strId = sqldata.IsDBNull(0) ? "0000" : sqldata.GetString(0).Substring(8, 4);
+				   max = sqldata.IsDBNull(0) ? "0000" : sqldata.GetString(0).Substring(8, 4);
 			}
-			int Id = 1;
-				Id = int.Parse(strId) + 1;
-				strTime = strTime + string.Format("{0:0000}", Id);
-			return strTime;
+			int n = 1;
+				n = int.Parse(max) + 1;
+				id = id + string.Format("{0:0000}", n);
+			return id;
 		}
 
 		#endregion  BasicMethod

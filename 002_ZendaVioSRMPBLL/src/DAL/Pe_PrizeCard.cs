@@ -65,10 +65,6 @@ namespace ZendaVio.SRMP_BLL.DAL
         public string Services(string[] Id, string[] TeachersNo, string[] CardNo, string TypeNo, string State, int k)
         {
 
-            ZendaVio.SRMP_BLL.BLL.Pe_PrizeCard bll = new ZendaVio.SRMP_BLL.BLL.Pe_PrizeCard();
-            ZendaVio.SRMP_BLL.Model.Pe_PrizeCard model = new ZendaVio.SRMP_BLL.Model.Pe_PrizeCard();
-
-
             string strConn = DbHelperSQL.connectionString;
 
 
@@ -102,7 +98,7 @@ namespace ZendaVio.SRMP_BLL.DAL
                 tx.Commit();
                 return "1";
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
                 tx.Rollback();
                 return "0";
@@ -287,17 +283,17 @@ namespace ZendaVio.SRMP_BLL.DAL
         /// <returns></returns>
         public string CreateId()
         {
-            string yx = string.Format("{0:yyyyMMdd}", System.DateTime.Now);
+            string id = string.Format("{0:yyyyMMdd}", System.DateTime.Now);
 
-            string sql = "SELECT MAX(Id) FROM Pe_PrizeCard WHERE Id LIKE '" + yx + "%'";
+            string sql = "SELECT MAX(Id) FROM Pe_PrizeCard WHERE Id LIKE '" + id + "%'";
             using SqlDataReader dr = DbHelperSQL.ExecuteReader(sql.ToString());
             string maxId = "0000";
             if (dr.Read())
                 maxId = dr.IsDBNull(0) ? "0000" : dr.GetString(0).Substring(8, 4);
             int curId = 1;
             curId = int.Parse(maxId) + 1;
-            yx = yx + string.Format("{0:0000}", curId);
-            return yx;
+            id = id + string.Format("{0:0000}", curId);
+            return id;
 
         }
         #endregion  BasicMethod
