@@ -153,7 +153,7 @@ namespace ZendaVio.SRMP_BLL.BLL
 
 
         /// <summary>
-        /// 第四步 作业考核
+        /// 查询不需要系主任审批的上报记录
         /// </summary>
         public DataSet GetfiveResult(string OrganizationalStructureId)
         {
@@ -161,7 +161,7 @@ namespace ZendaVio.SRMP_BLL.BLL
         }
 
         /// <summary>
-        ///  第三步 兴趣小清单
+        /// 查询教师的学号
         /// </summary>
         public DataSet GetthreeResult(string UserLog)
         {
